@@ -62,3 +62,7 @@ public class Info
     public bool ShowAds;
     public string Version;
 }
+public class AdvInfo
+{
+    public Admob admob;
+}
