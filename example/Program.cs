@@ -10,7 +10,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Start(args.Length > 0 ? args[0] : "Home");
+		Start(args.Length > 0 ? string.Join(" ", args) : "Home");
 		string line;
 		while (!Engine.quitRequested && (line = Console.ReadLine()) != null) Command(line, Console.Out);
 		Engine.Quit();

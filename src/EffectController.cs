@@ -15,7 +15,7 @@ public class EffectController : MonoBehaviour {
 	}
 	public GameObject explosion;
 	public GameObject dropItem;
-	public int dropChance = 20;//phần trăm
+	public int dropChance = 20;// percent
 
 	public GameObject DoExplosion (Vector3 pos, Constant.TYPE_OF_EXPLOSION type)
 	{
