@@ -181,7 +181,7 @@ public class BossController : MonoBehaviour {
 	void GotBullet(float damage)
 	{
 		eM.hp-= damage;	
-		if(eM.hp <= 0)
+		if(eM.hp <= 0 && !isDied)
 		{
 			 Die();
 		}

@@ -37,6 +37,7 @@ public class EnemyController : MonoBehaviour {
 
 	private void Die ()
 	{
+		if (GetComponent<MovingObject>().isDied) return;
 		// Each Fire or FireSmart stores its successor in fi, so stopping fi ends the whole firing
 		// chain.
 		StopCoroutine(fi);

@@ -60,6 +60,9 @@ public class LevelTests
 		string log = Game.Log(() => Game.Do("wait 3"));
 		Assert.Contains("sound explode_quai", log);
 		Assert.Equal(new Vector3(-99, -99), enemy.transform.position);
+		int count = GameControllerScript.Instance.enemyCount;
+		enemy.gameObject.SendMessage("GotBullet", 1000f);
+		Assert.Equal(count, GameControllerScript.Instance.enemyCount);
 		Assert.All(Object.FindObjectsOfType<ExplosionController>(), e => Assert.Equal((Constant.NULL, Vector3.one), (e.transform.position, e.transform.localScale)));
 		Object.Instantiate(EffectController.Instance.dropItem, PlayerController.Instance.transform.position, Quaternion.identity);
 		Game.Do("wait 0.1");
@@ -95,9 +98,10 @@ public class LevelTests
 		Assert.Equal(2.09f, boss.transform.position.y, 3);
 		Assert.True(PlayerController.Instance.canControll);
 		boss.gameObject.SendMessage("GotBullet", 15000f);
+		boss.gameObject.SendMessage("GotBullet", 100f);
 		Assert.Equal(0, Time.timeScale);
 		Game.Do("wait 1.6");
-		Assert.Equal(1, Time.timeScale);
+		Assert.Equal((1f, OnScreen().Length - 1), (Time.timeScale, GameBossController.Instance.enemyCount));
 		for (int frame = 0; frame < 900 && Game.Find("Victory") == null; frame++)
 		{
 			foreach (var enemy in OnScreen()) enemy.gameObject.SendMessage("GotBullet", 1000f);
