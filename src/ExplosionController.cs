@@ -10,7 +10,7 @@ public class ExplosionController : MonoBehaviour {
 		// the animation ends.
 		if (!animator.Playing && this.gameObject.transform.position != AssemblyCSharp.Constant.NULL) {
 			this.gameObject.transform.position = AssemblyCSharp.Constant.NULL;
-			this.gameObject.transform.localScale = new Vector3 (1f, 1f, 1f);
+			this.gameObject.transform.localScale = Vector3.one;
 			ObjectPoolController.Instance.AddGameObjectToObjectPool(this.gameObject);
 		}
 	}

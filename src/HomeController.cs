@@ -61,11 +61,11 @@ public class HomeController : MonoBehaviour
                 case Constant.TYPE_OF_SCENE_POPUP.Select_Level:
 
                     //<------Close popup GameSelect----->
-                    GameSelect.transform.DOScale (new Vector3 (0, 0, 0), 0.5f);
+                    GameSelect.transform.DOScale (Vector3.zero, 0.5f);
                     DOVirtual.DelayedCall (0.5f, () => {
                         GameStatic.Instance.typeScene_Popup = Constant.TYPE_OF_SCENE_POPUP.Home;
                         //<----- Open GameObject Home ----->
-                        Home.transform.DOScale (new Vector3 (1, 1, 1), 0.5f);
+                        Home.transform.DOScale (Vector3.one, 0.5f);
                         // Firing resumes at 0.4 s, before Home's 0.5 s scale-up ends.
                         DOVirtual.DelayedCall (0.4f, () => {
                             s1.SendMessage ("SetCanFire", true);
@@ -135,7 +135,7 @@ public class HomeController : MonoBehaviour
 
     IEnumerator ScaleShowGameObject(GameObject go){		
 		yield return new WaitForSeconds (0.5f);
-		go.transform.DOScale (new Vector3 (1, 1, 1), 0.5f);
+		go.transform.DOScale (Vector3.one, 0.5f);
 	}
 
 	/// <summary>
@@ -143,7 +143,7 @@ public class HomeController : MonoBehaviour
 	/// </summary>
 	IEnumerator ScaleHideGameObject(GameObject go){
 		yield return new WaitForSeconds (0.5f);
-		go.transform.DOScale (new Vector3 (1, 1, 1), 0.5f);
+		go.transform.DOScale (Vector3.one, 0.5f);
 	}
 
 	void EnableLockScene(bool b)
@@ -193,11 +193,11 @@ public class HomeController : MonoBehaviour
         GameStatic.Instance.typeScene_Popup = Constant.TYPE_OF_SCENE_POPUP.Home;
         SoundController.Instance.PlaySound_button ();
         //<------Close popup GameSelect----->
-        GameSelect.transform.DOScale (new Vector3 (0, 0, 0), 0.5f);
+        GameSelect.transform.DOScale (Vector3.zero, 0.5f);
         DOVirtual.DelayedCall (0.5f, () => {
             GameStatic.Instance.typeScene_Popup = Constant.TYPE_OF_SCENE_POPUP.Home;
             //<----- Open GameObject Home ----->
-            Home.transform.DOScale (new Vector3 (1, 1, 1), 0.5f);
+            Home.transform.DOScale (Vector3.one, 0.5f);
             DOVirtual.DelayedCall (0.4f, () => {
                 s1.SendMessage ("SetCanFire", true);
                 s2.SendMessage ("SetCanFire", true);
@@ -215,7 +215,7 @@ public class HomeController : MonoBehaviour
         SoundController.Instance.PlaySound_button ();
         // save
         GameStatic.Instance.SaveData ();
-        PopupExitGame.transform.DOScale (new Vector3 (0, 0, 0), 0.5f);
+        PopupExitGame.transform.DOScale (Vector3.zero, 0.5f);
         Application.Quit ();  
     }
     void OnPopupGameExitBtnNoClick ()
